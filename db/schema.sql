@@ -330,7 +330,7 @@ begin
     return next c; return next q;
     return;
   when 'getotp2020' then
-    open c for select mobile_no, otp, created_on from otp_log order by created_on;
+    open c for select mobile_no, otp, created_on from otp_log order by mobile_no;
   when 'getprovisionaldata', 'ViewProvisionalDetail' then
     open c for select * from registration_view where form_no = p->>'Form_No' and student_type = 'Provisional';
   when 'provisionalqualification', 'Select_Previous_Qual' then
