@@ -15,7 +15,6 @@ namespace DL_LANBELIO_UNIVERSITY
                 if (commandParameters != null) cmd.Parameters.AddRange(commandParameters);
                 DataSet ds = new DataSet();
                 da.Fill(ds);
-                cmd.Parameters.Clear();
                 return ds;
             }
         }
