@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SqlClient;
 using DL_LANBELIO_UNIVERSITY;
 using Xunit;
 using static Forms;
