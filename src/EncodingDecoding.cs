@@ -17,6 +17,7 @@ namespace DL_LANBELIO_UNIVERSITY
             rm.BlockSize = 128;
             byte[] key = Encoding.UTF8.GetBytes(EncryptionPassword);
             key = SHA256.Create().ComputeHash(key);
+            // The IV is the key: messages the payment pages already exchange are made so, and a random IV would change their format.
             byte[] ivtotal = new byte[16];
             int paddedlengthinineed = key.Length;
             if (paddedlengthinineed > ivtotal.Length)
