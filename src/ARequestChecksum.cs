@@ -15,8 +15,7 @@ namespace DL_LANBELIO_UNIVERSITY
             this.SERVICEID = req.SERVICEID;
             this.EMITRATIMESTAMP = req.EMITRATIMESTAMP;
             this.SSOTOKEN = req.SSOTOKEN;
-            string abc = EncodingDecoding.CreateMD5(JsonConvert.SerializeObject(this));
-            return abc;
+            return EncodingDecoding.CreateMD5(JsonConvert.SerializeObject(this));
         }
     }
 }

@@ -14,8 +14,7 @@ namespace DL_LANBELIO_UNIVERSITY
             this.TRANSACTIONID = resp.TRANSACTIONID;
             this.EMITRATIMESTAMP = resp.EMITRATIMESTAMP;
             this.SSOTOKEN = req.SSOTOKEN;
-            string abc = EncodingDecoding.CreateMD5(JsonConvert.SerializeObject(this));
-            return abc;
+            return EncodingDecoding.CreateMD5(JsonConvert.SerializeObject(this));
         }
     }
 }
