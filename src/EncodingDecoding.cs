@@ -39,18 +39,18 @@ namespace DL_LANBELIO_UNIVERSITY
             rm.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
             rm.KeySize = 256;
             rm.BlockSize = 128;
-            byte[] key = Convert.FromBase64String(textToDecrypt);
-            byte[] encData = Encoding.UTF8.GetBytes(EncryptionPassword);
-            encData = SHA256.Create().ComputeHash(encData);
+            byte[] bytesToDecrypt = Convert.FromBase64String(textToDecrypt);
+            byte[] key = Encoding.UTF8.GetBytes(EncryptionPassword);
+            key = SHA256.Create().ComputeHash(key);
             byte[] ivtotal = new byte[16];
-            int paddedlengthinineed = encData.Length;
+            int paddedlengthinineed = key.Length;
             if (paddedlengthinineed > ivtotal.Length)
                 paddedlengthinineed = ivtotal.Length;
-            Array.Copy(encData, ivtotal, paddedlengthinineed);
+            Array.Copy(key, ivtotal, paddedlengthinineed);
             rm.Key = ivtotal;
             rm.IV = ivtotal;
             ICryptoTransform decryptor = rm.CreateDecryptor();
-            byte[] decrypteddata = decryptor.TransformFinalBlock(key, 0, key.Length);
+            byte[] decrypteddata = decryptor.TransformFinalBlock(bytesToDecrypt, 0, bytesToDecrypt.Length);
             return Encoding.UTF8.GetString(decrypteddata);
         }
 
@@ -71,7 +71,7 @@ namespace DL_LANBELIO_UNIVERSITY
                     sb.Append(hashBytes[i].ToString("x2"));
                 }
 
-                return sb.ToString(); ;
+                return sb.ToString();
             }
         }
     }
