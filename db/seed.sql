@@ -1,4 +1,4 @@
--- The fewest master rows that the jobs read and no job writes; the same seed goes into both databases.
+-- The fewest master rows that the data layer reads and never writes; the same seed goes into both databases.
 insert into state_master (state_name) values ('Rajasthan'), ('Madhya Pradesh');
 insert into district_master (district_name, state_name) values
   ('Jaipur', 'Rajasthan'), ('Ajmer', 'Rajasthan'), ('Bhopal', 'Madhya Pradesh');

@@ -4,7 +4,7 @@ using Xunit;
 
 public class ChecksumTests
 {
-    // Job 16: the MD5 of the JSON of the four fields, worked out apart from the code.
+    // The MD5 of the JSON of the four fields, worked out apart from the code.
     [Fact]
     public void EmitraChecksumsAreTheMd5OfTheirFourFields()
     {
@@ -15,7 +15,7 @@ public class ChecksumTests
         Assert.Equal("845dbb2d8001b845368769ee93b06fb3", new DResponseChecksum().GetCheckSum(new DRequest { SSOID = "RJ.USER01", SSOTOKEN = "tok-1" }, response));
     }
 
-    // Job 17: AES with the key and IV taken from the SHA-256 of the password, and MD5.
+    // AES with the key and IV taken from the SHA-256 of the password, and MD5.
     [Fact]
     public void EncryptionRoundTripsOnlyWithItsPassword()
     {

@@ -11,7 +11,6 @@ public class CollegeTests
     string Save(string courseId, string collegeCode, string type, string roll, params string[] papers) =>
         Rows(registration.Get_Set_Student_Details(Student(courseId, collegeCode, type, roll, papers)))[0]["form_no"].ToString();
 
-    // Job 1
     [Fact]
     public void CollegeLogsInOnlyWithItsOwnPassword()
     {
@@ -33,7 +32,7 @@ public class CollegeTests
         college.Get_Set_Verification_Details(cls);
     }
 
-    // Job 2: a verified student leaves the unverified list and joins the verified one.
+    // A verified student leaves the unverified list and joins the verified one.
     [Fact]
     public void VerifiedStudentMovesToTheVerifiedList()
     {
@@ -57,7 +56,7 @@ public class CollegeTests
         Assert.Contains(pg, Column(college.StuListForProPg(pgList), "form_no"));
     }
 
-    // Job 3: each report reads the forms saved for that college.
+    // Each report reads the forms saved for that college.
     [Fact]
     public void CollegeReportsListTheCollegesStudents()
     {
@@ -86,7 +85,7 @@ public class CollegeTests
         Assert.Equal("/tr/llb2.pdf", tr["path"]);
     }
 
-    // Job 4: an admit card shows the papers that the form was saved with.
+    // An admit card shows the papers that the form was saved with.
     [Fact]
     public void LlbAdmitCardsAndListsShowTheSavedForms()
     {
@@ -105,7 +104,6 @@ public class CollegeTests
         }
     }
 
-    // Job 5
     [Fact]
     public void AbsentEntryCanBeListedAndDeleted()
     {

@@ -12,7 +12,7 @@ public class RegistrationTests
     DataRow Save2020(string courseId, string type, string roll, params string[] papers) =>
         Rows(registration.Get_Set_Student_Details(Student(courseId, "C001", type, roll, papers)))[0];
 
-    // Job 6: the five forms' lists and the edit page's state and district lists.
+    // The five forms' lists and the edit page's state and district lists.
     [Fact]
     public void DropDownListsComeFromTheMasters()
     {
@@ -43,7 +43,7 @@ public class RegistrationTests
         Assert.Throws<SqlException>(() => new DL_College_Student_Verification().Get_NR_Report_LLB6("Get_NR_Report_MED4", "C001"));
     }
 
-    // Job 7: each of the five forms saves the student, the qualifications and the papers.
+    // Each of the five forms saves the student, the qualifications and the papers.
     [Fact]
     public void EachFormSavesTheRegistration()
     {
@@ -78,7 +78,6 @@ public class RegistrationTests
         Assert.Throws<SqlException>(() => fresh.Get_Set_Student_Details(cls));
     }
 
-    // Job 8
     [Fact]
     public void RegistrationsAreReadBackByIdFormNumberAndCourseType()
     {
@@ -96,7 +95,6 @@ public class RegistrationTests
         Assert.Empty(Rows(registration.Get_Student_Data_APPID_2020(form)).Where(r => (string)r["roll_no"] == "80001"));
     }
 
-    // Job 9
     [Fact]
     public void FormIsFoundAndReprintedOnlyWithItsDateOfBirth()
     {
@@ -112,7 +110,7 @@ public class RegistrationTests
         Assert.Equal(new[] { "482913", "120455" }, Column(registration.getotp2020(), "otp"));
     }
 
-    // Job 10: a payment recorded as successful shows in CheckPaymentStatus; an unsuccessful one doesn't mark the form paid.
+    // A payment recorded as successful shows in CheckPaymentStatus; an unsuccessful one doesn't mark the form paid.
     [Fact]
     public void SuccessfulPaymentsMarkTheFormPaid()
     {
@@ -145,7 +143,6 @@ public class RegistrationTests
         Assert.Equal("BANK-77", Rows(fresh.Get_Student_Data_APPID(form))[0]["bank_reference_no"]);
     }
 
-    // Job 11
     [Fact]
     public void ProvisionalRegistrationsAreListedWithTheirQualifications()
     {
@@ -162,7 +159,7 @@ public class RegistrationTests
         Assert.DoesNotContain(regular, all);
     }
 
-    // Job 12: the edit pages change the personal details (a photo past 4000 characters too) and a qualification.
+    // The edit pages change the personal details (a photo past 4000 characters too) and a qualification.
     [Fact]
     public void EditingChangesDetailsAndQualifications()
     {

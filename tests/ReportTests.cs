@@ -7,7 +7,7 @@ public class ReportTests
 {
     readonly DL_Examination_Registration registration = new DL_Examination_Registration();
 
-    // Job 13: a degree correction shows when the record is read again, in its own session's records.
+    // A degree correction shows when the record is read again, in its own session's records.
     [Fact]
     public void DegreeCorrectionShowsWhenTheRecordIsReadAgain()
     {
@@ -24,7 +24,7 @@ public class ReportTests
         Assert.Empty(Rows(registration.viewdegreedetail("180001")));
     }
 
-    // Job 14: a paper count changes when a form with that paper is saved; compulsory and non-creamy-layer counts apart.
+    // A paper count changes when a form with that paper is saved; compulsory and non-creamy-layer counts apart.
     [Fact]
     public void DiscrepancyCountsFollowTheSavedForms()
     {
@@ -62,7 +62,7 @@ public class ReportTests
         Assert.Equal(new[] { "BA3-HIS-1", "BSCBED3-EDU" }, Column(registration.Bind_Ug_Paper("Part III"), "paper_code"));
     }
 
-    // Job 15: the fresh forms of a year part and student type; a senior form is not one.
+    // The fresh forms of a year part and student type; a senior form is not one.
     [Fact]
     public void FreshFormMonitoringListsTheFreshForms()
     {
